@@ -1,0 +1,7 @@
+namespace FreePercentageCalculator {
+    /// <summary>
+    /// App
+    /// </summary>
+    public partial class App : System.Windows.Application {
+    }
+}
