@@ -41,9 +41,9 @@ namespace FreePercentageCalculator {
             // The results column takes a quarter of the width. SizeReverse sets it to zero so an
             // empty form fills the row.
             this.Size();
-            decimal total = new decimal(0);
-            decimal percentage = new decimal(0);
-            decimal result = new decimal(0);
+            decimal total = 0m;
+            decimal percentage = 0m;
+            decimal result = 0m;
             try {
                 // Convert.ToDecimal parses with the current culture, so the decimal separator
                 // follows system settings. Text that cannot be parsed becomes zero instead of
@@ -51,13 +51,13 @@ namespace FreePercentageCalculator {
                 percentage = System.Convert.ToDecimal(this.tbPercentage1.Text);
             }
             catch (System.Exception) {
-                percentage = new decimal(0);
+                percentage = 0m;
             }
             try {
                 total = System.Convert.ToDecimal(this.tbTotal1.Text);
             }
             catch (System.Exception) {
-                total = new decimal(0);
+                total = 0m;
             }
             // Math.Round on a decimal rounds midpoints to even, so 12.5% of 33 (4.125) shows 4.12.
             result = System.Math.Round(this.Calculate1(percentage, total), 2);
@@ -65,14 +65,14 @@ namespace FreePercentageCalculator {
         }
         
         private decimal Calculate1(decimal percentage, decimal total) {
-            decimal result = new decimal(0);
+            decimal result = 0m;
             try {
                 // Decimal overflow throws, and the catch turns it into zero. Example: 15% of 200
                 // gives 30.
-                result = (total * (percentage / new decimal(100)));
+                result = (total * (percentage / 100m));
             }
             catch (System.Exception) {
-                result = new decimal(0);
+                result = 0m;
             }
             return result;
         }
@@ -91,35 +91,35 @@ namespace FreePercentageCalculator {
             }
             ((System.Windows.Media.Animation.Storyboard)(this.Resources["ShowDock2"])).Begin(this);
             this.Size();
-            decimal total = new decimal(0);
-            decimal percentage = new decimal(0);
-            decimal result = new decimal(0);
+            decimal total = 0m;
+            decimal percentage = 0m;
+            decimal result = 0m;
             try {
                 result = System.Convert.ToDecimal(this.tbResult2.Text);
             }
             catch (System.Exception) {
-                result = new decimal(0);
+                result = 0m;
             }
             try {
                 total = System.Convert.ToDecimal(this.tbTotal2.Text);
             }
             catch (System.Exception) {
-                total = new decimal(0);
+                total = 0m;
             }
             percentage = System.Math.Round(this.Calculate2(result, total), 2);
             this.tblPercentage2.Text = (percentage.ToString() + " %");
         }
         
         private decimal Calculate2(decimal result, decimal total) {
-            decimal percentage = new decimal(0);
+            decimal percentage = 0m;
             try {
                 // A zero total throws DivideByZeroException, so the form shows "0 %". Example: 30
                 // of 200 gives 15.
                 percentage = ((result / total) 
-                            * new decimal(100));
+                            * 100m);
             }
             catch (System.Exception) {
-                percentage = new decimal(0);
+                percentage = 0m;
             }
             return percentage;
         }
@@ -138,34 +138,34 @@ namespace FreePercentageCalculator {
             }
             ((System.Windows.Media.Animation.Storyboard)(this.Resources["ShowDock3"])).Begin(this);
             this.Size();
-            decimal total = new decimal(0);
-            decimal percentage = new decimal(0);
-            decimal result = new decimal(0);
+            decimal total = 0m;
+            decimal percentage = 0m;
+            decimal result = 0m;
             try {
                 result = System.Convert.ToDecimal(this.tbResult3.Text);
             }
             catch (System.Exception) {
-                result = new decimal(0);
+                result = 0m;
             }
             try {
                 percentage = System.Convert.ToDecimal(this.tbPercentage3.Text);
             }
             catch (System.Exception) {
-                percentage = new decimal(0);
+                percentage = 0m;
             }
             total = System.Math.Round(this.Calculate3(result, percentage), 2);
             this.tblTotal3.Text = total.ToString();
         }
         
         private decimal Calculate3(decimal result, decimal percentage) {
-            decimal total = new decimal(0);
+            decimal total = 0m;
             try {
                 // A zero percentage divides by zero and yields 0. Example: 30 at 15% gives 200.
                 total = ((result / percentage) 
-                            * new decimal(100));
+                            * 100m);
             }
             catch (System.Exception) {
-                total = new decimal(0);
+                total = 0m;
             }
             return total;
         }
